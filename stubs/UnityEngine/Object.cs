@@ -49,7 +49,8 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool active = true, kept, inScene;
+		internal bool active = true, kept;
+		public readonly bool inScene;
 		public string tag = "Untagged";
 
 		public GameObject() : this("New Game Object") { }
