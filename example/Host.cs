@@ -111,13 +111,13 @@ public static class Host
 	/// <summary>One frame; a scene that it loads gets its first frame too, so it has started.</summary>
 	public static void Frame()
 	{
-		string before;
+		int loads;
 		do
 		{
-			before = Application.loadedLevelName;
+			loads = Engine.Loads;
 			Engine.Frame();
 		}
-		while (Application.loadedLevelName != before);
+		while (Engine.Loads != loads);
 	}
 
 	public static void Wait(float seconds)

@@ -35,6 +35,8 @@ namespace UnityEngine
 		/// <summary>Builds the named scene; set by the host.</summary>
 		public static Action<string> LoadScene;
 		public static IEnumerable<GameObject> Objects { get { return objects.ToArray(); } }
+		/// <summary>How many levels have been loaded.</summary>
+		public static int Loads { get; private set; }
 
 		public static void Report(string line) { Reports.Add(line); }
 
@@ -114,6 +116,7 @@ namespace UnityEngine
 					if (go.transform.parent == null && !go.kept)
 						Remove(go);
 				Application.loadedLevelName = level;
+				Loads++;
 				LoadScene(level);
 			}
 			Input.keysDown.Clear();
