@@ -28,6 +28,15 @@ static class Game
 	public static ForSound Sound { get { return GameObject.Find("ForSound").GetComponent<ForSound>(); } }
 	public static void Click(string handler, float number = 0) { Assert.True(Host.Click(handler, number), handler); }
 	public static void Said(string line) { Assert.Contains(line, Engine.Reports); }
+	public static void LeavesWithAnInterstitial(string scene, string handler, string to)
+	{
+		Open(scene);
+		Engine.Reports.Clear();
+		Click(handler);
+		Said("ad: interstitial shown, closed");
+		Assert.Equal(to, Application.loadedLevelName);
+	}
+
 	public static int Count(string line) { return Engine.Reports.FindAll(r => r == line).Count; }
 
 	/// <summary>

@@ -108,11 +108,7 @@ public class MenuTests
 		Assert.Equal(new[] { 1, 240 }, new[] { PlayerPrefs.GetInt("Level"), PlayerPrefs.GetInt("Time") });
 		Assert.Equal("Map_1", Application.loadedLevelName);
 
-		Game.Open("Choose_Level");
-		Engine.Reports.Clear();
-		Game.Click("BT_Back_Click");
-		Game.Said("ad: interstitial shown, closed");
-		Assert.Equal("Choose_Map", Application.loadedLevelName);
+		Game.LeavesWithAnInterstitial("Choose_Level", "BT_Back_Click", "Choose_Map");
 	}
 
 	[Fact]
@@ -148,14 +144,16 @@ public class MenuTests
 	{
 		Game.Online(false, () =>
 		{
-			Game.Open("Weapon_Store");
-			Weapon_Store screen = Game.Get<Weapon_Store>();
+			Game.Open("Choose_Gun");
+			Choose_Gun screen = Game.Get<Choose_Gun>();
 			Game.Click("FreeCoin_Click");
 			Host.Wait(0.1f);
-			Assert.True(screen.No_internet_Alert.enabled);
+			Assert.True(screen.No_Internet_Canvas.enabled);
 			Assert.Equal(100000, Coins);
 			Game.Click("Ok_Click");
-			Assert.False(screen.No_internet_Alert.enabled);
+			Assert.False(screen.No_Internet_Canvas.enabled);
+			Host.Wait(10);
+			Assert.True(screen.BT_FreeCoin.interactable);
 		});
 	}
 
@@ -203,11 +201,7 @@ public class MenuTests
 		Game.Click("play_Click");
 		Assert.Equal("Weapon_Store", Application.loadedLevelName);
 
-		Game.Open("Choose_Gun");
-		Engine.Reports.Clear();
-		Game.Click("Back_Click");
-		Game.Said("ad: interstitial shown, closed");
-		Assert.Equal("Splash", Application.loadedLevelName);
+		Game.LeavesWithAnInterstitial("Choose_Gun", "Back_Click", "Splash");
 	}
 
 	[Fact]
@@ -276,11 +270,7 @@ public class MenuTests
 		Game.Click("play_Click");
 		Assert.Equal("Choose_Level", Application.loadedLevelName);
 
-		Game.Open("Weapon_Store");
-		Engine.Reports.Clear();
-		Game.Click("Back_Click");
-		Game.Said("ad: interstitial shown, closed");
-		Assert.Equal("Choose_Gun", Application.loadedLevelName);
+		Game.LeavesWithAnInterstitial("Weapon_Store", "Back_Click", "Choose_Gun");
 	}
 
 	[Fact]

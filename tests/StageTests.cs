@@ -161,44 +161,46 @@ public class StageTests
 		}
 	}
 
+	// Fires the gun empty, a shot each cooldown.
+	static void Empty(int rounds, float cooldown)
+	{
+		for (int i = 0; i < rounds; i++)
+		{
+			if (i > 0)
+				Host.Wait(cooldown);
+			Game.Click("Run_Bulet");
+		}
+	}
+
+	// The count is refilled the given time after the gun went empty, not before.
+	static void Refilled(UnityEngine.UI.Text count, float seconds, string full)
+	{
+		Host.Wait(seconds - 0.1f);
+		Assert.Equal("0", count.text);
+		Host.Wait(0.2f);
+		Assert.Equal(full, count.text);
+	}
+
 	[Fact]
 	public void Empty_guns_reload_the_pistol_after_2_s_gun_1_at_once_gun_3_after_3_s()
 	{
 		Game.Open("Map_1");
 		runbullet gun = Game.Get<runbullet>();
-		for (int i = 0; i < 5; i++)
-		{
-			Game.Click("Run_Bulet");
-			Host.Wait(0.5f);
-		}
-		Assert.Equal("0", gun.Bullet.text);
+		Empty(5, 0.5f);
 		Game.Click("ChangeGun");
 		Assert.Equal(0, PlayerPrefs.GetInt("MyGun"));
-		Host.Wait(1.3f);
-		Assert.Equal("0", gun.Bullet.text);
-		Host.Wait(0.3f);
-		Assert.Equal("5", gun.Bullet.text);
+		Refilled(gun.Bullet, 2, "5");
 		Host.Wait(1);
 
 		Game.Click("ChangeGun");
-		Game.Click("Run_Bulet");
-		Host.Wait(1.3f);
-		Game.Click("Run_Bulet");
+		Empty(2, 1.3f);
 		Assert.Equal("2", gun.BulletMidal.text);
 
 		Host.Wait(1.3f);
 		Game.Click("ChangeGun");
 		Game.Click("ChangeGun");
-		for (int i = 0; i < 5; i++)
-		{
-			Game.Click("Run_Bulet");
-			Host.Wait(0.8f);
-		}
-		Assert.Equal("0", gun.Bullet.text);
-		Host.Wait(2.1f);
-		Assert.Equal("0", gun.Bullet.text);
-		Host.Wait(0.2f);
-		Assert.Equal("5", gun.Bullet.text);
+		Empty(5, 0.8f);
+		Refilled(gun.Bullet, 3, "5");
 	}
 
 	[Fact]
@@ -219,12 +221,8 @@ public class StageTests
 		for (int i = 0; i < 50 && gun.Bullet.text != "0"; i++)
 			Host.Frame();
 		gun.OnPointerUp();
-		Assert.Equal("0", gun.Bullet.text);
 		Game.Said("sound Gun_5_Shot");
-		Host.Wait(2.9f);
-		Assert.Equal("0", gun.Bullet.text);
-		Host.Wait(0.2f);
-		Assert.Equal("10", gun.Bullet.text);
+		Refilled(gun.Bullet, 3, "10");
 	}
 
 	[Fact]
