@@ -76,9 +76,8 @@ public static class Host
 				return null;
 			case "gizmos":
 				foreach (GameObject go in Engine.Objects)
-					foreach (MonoBehaviour script in go.GetComponentsInChildren<MonoBehaviour>())
-						if (script.gameObject == go)
-							Engine.Call(script, "OnDrawGizmos", null);
+					foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>())
+						Engine.Call(script, "OnDrawGizmos", null);
 				return null;
 			case "prefs":
 				StringBuilder prefs = new StringBuilder();
@@ -96,10 +95,10 @@ public static class Host
 	public static bool Click(string handler, float number = 0)
 	{
 		foreach (GameObject go in Engine.Objects)
-			foreach (MonoBehaviour script in go.GetComponentsInChildren<MonoBehaviour>())
+			foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>())
 			{
 				MethodInfo method = script.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
-				if (script.gameObject != go || !go.activeInHierarchy || method == null)
+				if (!go.activeInHierarchy || method == null)
 					continue;
 				method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 1 ? new object[] { number } : null, null);
 				Frame();

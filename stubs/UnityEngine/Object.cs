@@ -118,13 +118,14 @@ namespace UnityEngine
 			T[] all = GetComponentsInChildren<T>();
 			return all.Length > 0 ? all[0] : default(T);
 		}
+		public T[] GetComponents<T>()
+		{
+			return components.FindAll(c => c is T).ConvertAll(c => (T)(object)c).ToArray();
+		}
 		// Itself first, then every descendant in child order.
 		public T[] GetComponentsInChildren<T>()
 		{
-			List<T> found = new List<T>();
-			foreach (Component c in components)
-				if (c is T match)
-					found.Add(match);
+			List<T> found = new List<T>(GetComponents<T>());
 			foreach (Transform child in transform.children)
 				found.AddRange(child.gameObject.GetComponentsInChildren<T>());
 			return found.ToArray();
