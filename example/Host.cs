@@ -144,8 +144,7 @@ public static class Host
 		{
 			string at = go.name + "\u0001" + go.GetInstanceID() + "\u0001";
 			seen[at] = go.activeInHierarchy ? "shown" : "hidden";
-			Text text = go.GetComponent<Text>();
-			if (text != null)
+			if (go.GetComponent<Text>() is Text text)
 				seen[at + "text"] = text.enabled ? text.text : "(hidden)";
 			if (go.GetComponent<Canvas>() is Canvas canvas)
 				seen[at + "canvas"] = canvas.enabled ? "shown" : "hidden";
