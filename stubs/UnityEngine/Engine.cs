@@ -45,6 +45,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in objects.ToArray())
 				Remove(go);
+			behaviours.Clear();
 			routines.Clear();
 			destroys.Clear();
 			PlayerPrefs.DeleteAll();
@@ -119,6 +120,7 @@ namespace UnityEngine
 				Loads++;
 				LoadScene(level);
 			}
+			behaviours.RemoveAll(b => b.destroyed);
 			Input.keysDown.Clear();
 			Input.touches = new Touch[0];
 		}
@@ -198,7 +200,6 @@ namespace UnityEngine
 			foreach (Component c in go.components)
 				c.destroyed = true;
 			objects.Remove(go);
-			behaviours.RemoveAll(b => b.gameObject == null);
 		}
 
 		// Clones the object with its children and components, field values included; references
