@@ -42,9 +42,9 @@ public class StageTests
 	{
 		Game.Open("Map_1", () => PlayerPrefs.SetInt("Time", 2));
 		Timer timer = Game.Get<Timer>();
-		Host.Wait(1.5f);
+		Host.Wait(1.98f);
 		Assert.False(timer.Level_Failed_Canvas.enabled);
-		Host.Wait(0.6f);
+		Host.Frame();
 		Assert.True(timer.Level_Failed_Canvas.enabled);
 		Host.Wait(2);
 		Assert.Equal("00:00", timer.timer.text);

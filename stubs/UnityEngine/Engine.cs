@@ -69,7 +69,8 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			frameCount++;
-			now += Time.deltaTime * Time.timeScale;
+			// The frame's time as written (0.02, not the float's 0.0199999995), so 50 frames make 1 s.
+			now += (double)(decimal)(Time.deltaTime * Time.timeScale);
 			for (int i = 0; i < behaviours.Count; i++)
 			{
 				MonoBehaviour b = behaviours[i];
