@@ -12,10 +12,10 @@ using UnityEngine.UI;
 /// </summary>
 public static class Host
 {
-	const string Help = "commands: click HANDLER [NUMBER], wait SECONDS, key KEYCODE, touch X Y DX DY [X2 Y2 DX2 DY2], hit NAME OTHER, gizmos, prefs [KEY...]";
+	const string Help = "commands: click HANDLER [NUMBER], wait SECONDS, key KEYCODE, touch X Y DX DY [X2 Y2 DX2 DY2], hit NAME OTHER, gizmos, prefs [KEY...], load SCENE, look NAME, screen WIDTH HEIGHT";
 
 	static Dictionary<string, string> shown = new Dictionary<string, string>();
-	static string level;
+	static int loads;
 
 	static void Main()
 	{
@@ -51,6 +51,9 @@ public static class Host
 		switch (words[0])
 		{
 			case "click":
+				// A button that a script has switched off calls nothing.
+				if (Scenes.Buttons.TryGetValue(words[1], out string wired) && GameObject.Find(wired)?.GetComponent<Button>() is Button button && !button.interactable)
+					return wired + " button is off: " + words[1] + " not called\n";
 				return Click(words[1], words.Length > 2 ? Number(words[2]) : 0) ? null : "no handler " + words[1] + " in this scene\n";
 			case "wait": Wait(Number(words[1])); return null;
 			case "key":
@@ -85,6 +88,28 @@ public static class Host
 					if (words.Length == 1 || Array.IndexOf(words, pref.Key, 1) > 0)
 						prefs.Append(pref.Key + " = " + pref.Value + "\n");
 				return prefs.ToString();
+			case "load":
+				if (Array.IndexOf(Scenes.Names, words[1]) < 0)
+					return "no scene " + words[1] + " to load\n";
+				Application.LoadLevel(words[1]);
+				Frame();
+				return null;
+			case "look":
+				StringBuilder places = new StringBuilder();
+				foreach (GameObject go in Engine.Objects)
+					if (go.name == words[1])
+					{
+						Transform t = go.transform;
+						places.Append(go.name + " at " + t.position + ", forward " + t.forward + ", up " + t.rotation * Vector3.up);
+						if (go.GetComponent<RectTransform>() is RectTransform rect)
+							places.Append(", size " + rect.sizeDelta.x + " x " + rect.sizeDelta.y);
+						places.Append("\n");
+					}
+				return places.Length > 0 ? places.ToString() : "no object " + words[1] + " in this scene\n";
+			case "screen":
+				Screen.width = int.Parse(words[1]);
+				Screen.height = int.Parse(words[2]);
+				return null;
 			default: throw new ArgumentException("no command " + words[0]);
 		}
 	}
@@ -174,9 +199,10 @@ public static class Host
 	static string Changes(Dictionary<string, string> now)
 	{
 		StringBuilder said = new StringBuilder();
-		bool loaded = level != Application.loadedLevelName;
+		bool loaded = loads != Engine.Loads;
 		if (loaded)
-			said.Append("level " + (level = Application.loadedLevelName) + "\n");
+			said.Append("level " + Application.loadedLevelName + "\n");
+		loads = Engine.Loads;
 		foreach (KeyValuePair<string, string> part in now)
 		{
 			bool isNew = !shown.TryGetValue(part.Key, out string before);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -8,6 +9,11 @@ using UnityEngine;
 /// </summary>
 public static class Scenes
 {
+	/// <summary>The scenes that Build makes.</summary>
+	public static readonly string[] Names = { "Splash", "Choose_Map", "Choose_Level", "Loading", "Weapon_Store", "Choose_Gun", "Map_1" };
+	/// <summary>The buttons that the scripts switch off, by the handler each calls, as the scene files wire them.</summary>
+	public static readonly Dictionary<string, string> Buttons = new Dictionary<string, string> { { "FreeCoin_Click", "BT_FreeCoin" }, { "ChangeGun", "ChangeGun_Button" } };
+
 	/// <summary>Starts as the built game does: the persistent "ForSound" and "ForAdd", then Splash.</summary>
 	public static void Boot()
 	{

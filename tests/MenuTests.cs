@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 10: the menus.</summary>
+/// <summary>The menus.</summary>
 public class MenuTests
 {
 	static int Coins { get { return PlayerPrefs.GetInt("reword"); } }

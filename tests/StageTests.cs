@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11 to 22: the stage, Map_1.</summary>
+/// <summary>The stage, Map_1.</summary>
 public class StageTests
 {
 	static GameObject Spawn(GameObject prefab, Vector3 at) { return (GameObject)UnityEngine.Object.Instantiate(prefab, at, Quaternion.identity); }
