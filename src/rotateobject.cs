@@ -24,7 +24,7 @@ public class rotateobject : MonoBehaviour {
 
 	private Rect myRect,myRect1;
 
-	private Event e,e1;
+	private Vector2 e,e1;
 	
 	void OnGUI () 
 	{
@@ -35,8 +35,12 @@ public class rotateobject : MonoBehaviour {
 	void Update () 
 	{
 
-		 e = Event.current;
-		 e1 = Event.current;
+		 // Where the first and second finger touch, in GUI coordinates (y measured from the top) as
+		 // the zones below are; a touch's position counts y from the bottom.
+		 if(Input.touchCount>0)
+		 	e = new Vector2(Input.GetTouch(0).position.x, Screen.height - Input.GetTouch(0).position.y);
+		 if(Input.touchCount>1)
+		 	e1 = new Vector2(Input.GetTouch(1).position.x, Screen.height - Input.GetTouch(1).position.y);
 
 	
 			// Bottom-left zone: one seventh of the screen wide and one quarter high.
@@ -51,13 +55,13 @@ public class rotateobject : MonoBehaviour {
 		myRect1 = new Rect(Screen.width-width1  , Screen.height-height1,width1, height1 );
 
 
-		// Event.current is GUI coordinates with y measured from the top, while these rects are
-		// built with screen-style y, so the zones follow that convention.
+		bool turned = false;
 		if(Input.touchCount>0)
 		 	{
 				if(Input.GetTouch(0).phase ==TouchPhase.Moved 
-				   &&  !myRect.Contains(e.mousePosition)&&! myRect1.Contains(e1.mousePosition))
+				   &&  !myRect.Contains(e)&&! myRect1.Contains(e))
 				{
+					turned = true;
 					
 					Touch t = Input.GetTouch(0);
 					
@@ -99,13 +103,13 @@ public class rotateobject : MonoBehaviour {
 						
 		}
 
-		// With two touches, the second finger steers while the first is held or moving, for
-		// example a finger resting on a fire button.
-		if(Input.touchCount >1 )
+		// With two touches, the second finger steers while the first is held or moving without
+		// turning the view, for example a finger resting on a fire button.
+		if(Input.touchCount >1 && !turned)
 		{
 			if(Input.GetTouch(0).phase ==TouchPhase.Stationary ||Input.GetTouch(0).phase ==TouchPhase.Moved )
 			{
-				if(Input.GetTouch(1).phase ==TouchPhase.Moved)
+				if(Input.GetTouch(1).phase ==TouchPhase.Moved &&  !myRect.Contains(e1)&&! myRect1.Contains(e1))
 				{
 					Touch t = Input.GetTouch(1);
 					

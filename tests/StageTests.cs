@@ -269,9 +269,11 @@ public class StageTests
 			return hero.forward.x;
 		}
 		Assert.Equal(Math.Sin(6 * Math.PI / 180), Turned("touch 500 100 10 0"), 3);
-		Assert.Equal(0, Turned("touch 10 590 10 0"));
-		Assert.Equal(0, Turned("touch 1000 590 10 0"));
-		Assert.Equal(Math.Sin(6 * Math.PI / 180), Turned("touch 10 590 0 0 500 100 10 0"), 3);
+		// A touch's y counts from the bottom: the zones are the bottom corners, not the top ones.
+		Assert.Equal(0, Turned("touch 10 10 10 0"));
+		Assert.Equal(0, Turned("touch 1000 10 10 0"));
+		Assert.Equal(Math.Sin(6 * Math.PI / 180), Turned("touch 10 590 10 0"), 3);
+		Assert.Equal(Math.Sin(6 * Math.PI / 180), Turned("touch 10 10 0 0 500 100 10 0"), 3);
 		Game.Get<Camera>().fieldOfView = 30;
 		Assert.Equal(Math.Sin(2 * Math.PI / 180), Turned("touch 500 100 10 0"), 3);
 	}

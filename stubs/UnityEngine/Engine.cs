@@ -59,12 +59,7 @@ namespace UnityEngine
 
 		/// <summary>Sets the input of the next frame: keys that go down, fingers on the screen.</summary>
 		public static void Press(KeyCode key) { Input.keysDown.Add(key); }
-		public static void Touch(params Touch[] touches)
-		{
-			Input.touches = touches;
-			if (touches.Length > 0)
-				Event.current.mousePosition = touches[0].position;
-		}
+		public static void Touch(params Touch[] touches) { Input.touches = touches; }
 
 		public static void Frame()
 		{

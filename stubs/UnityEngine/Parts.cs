@@ -57,12 +57,6 @@ namespace UnityEngine
 		public static Touch GetTouch(int index) { return touches[index]; }
 	}
 
-	public class Event
-	{
-		public static Event current = new Event();
-		public Vector2 mousePosition;
-	}
-
 	/// <summary>Set by the host.</summary>
 	public static class Screen
 	{
