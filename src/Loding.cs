@@ -7,7 +7,9 @@ using System.Collections;
 public class Loding : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
-		// Started before the load so the one second wait spans the switch into Map_1.
+		// Started before the load so the one second wait spans the switch into Map_1; the object is
+		// kept through the load so that the coroutine goes on.
+		DontDestroyOnLoad(gameObject);
 		StartCoroutine("BanerAdd");	// 시작하면서 BanerAdd함수 실행
 		Application.LoadLevel("Map_1");
 	}
@@ -23,5 +25,6 @@ public class Loding : MonoBehaviour {
 		// Both the top and bottom banners are hidden.
 		Script.HideBannerAds ();
 		Script.HideBannerAds_bottom ();
+		Destroy(gameObject);
 	}
 }

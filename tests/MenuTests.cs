@@ -166,10 +166,14 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Loading_goes_on_to_Map_1()
+	public void Loading_goes_on_to_Map_1_and_hides_the_banners_a_second_later()
 	{
 		Game.Open("Loading");
 		Assert.Equal("Map_1", Application.loadedLevelName);
+		Host.Wait(1);
+		Game.Said("ad: Top banner hidden");
+		Game.Said("ad: Bottom banner hidden");
+		Assert.Null(GameObject.Find("Loading"));
 	}
 
 	[Fact]
