@@ -74,7 +74,7 @@ public class AIPolice : MonoBehaviour {
 			}
 				// With rate 8 the next flash can come no sooner than 0.125 s later.
 				nextMuzzleFlashTime = Time.time + 1.0f / rate;
-				Quaternion plushRot = Quaternion.Euler(bulletpos.transform.rotation.x+90,bulletpos.transform.rotation.y+90,bulletpos.transform.rotation.z);
+				Quaternion plushRot = Quaternion.Euler(bulletpos.transform.eulerAngles.x+90,bulletpos.transform.eulerAngles.y+90,bulletpos.transform.eulerAngles.z);
 				GameObject newMuzzleFlash = (GameObject) Instantiate(muzzle,bulletpos.transform.position,plushRot);
 				// The int overload excludes the upper bound, so the index stays in range; an empty
 				// array throws here.

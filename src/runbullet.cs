@@ -68,6 +68,11 @@ public class runbullet : MonoBehaviour
 	private int Gun_3_Reload_Bullet = 5;
 	private int Gun_4_Reload_Bullet = 10;
 	private int Gun_5_Reload_Bullet = 2;
+	/// <summary>
+	/// True from the frame an empty gun 0, 3 or 4 starts its reload until the refill, so each
+	/// emptying starts one reload.
+	/// </summary>
+	private bool Gun_0_Reloading, Gun_3_Reloading, Gun_4_Reloading;
 	
 	public Text Bullet;
 	public Text BulletMidal;
@@ -163,10 +168,9 @@ public class runbullet : MonoBehaviour
 		MachineGun();
 		
 		// Gun_0(Pistol) Bullet
-		if(PlayerPrefs.GetInt("MyGun") == 0 && Gun_0_Bullet == 0)
+		if(PlayerPrefs.GetInt("MyGun") == 0 && Gun_0_Bullet == 0 && !Gun_0_Reloading)
 		{
-			// This block runs on every frame while the pistol stays empty, so Pistol is started
-			// many times. Each run re-checks for zero, so only the first refill takes effect.
+			Gun_0_Reloading = true;
 			Gun_0_ReloadAnimation.Play("Pistol Riload");
 			GameObject gameObjectAudio = GameObject.Find("ForSound");
 			ForSound playSound = gameObjectAudio.GetComponent<ForSound>();
@@ -191,10 +195,10 @@ public class runbullet : MonoBehaviour
 		}
 		
 		// Gun_3 Bullet
-		if(PlayerPrefs.GetInt("MyGun") == 3 && Gun_3_Bullet == 0)
+		if(PlayerPrefs.GetInt("MyGun") == 3 && Gun_3_Bullet == 0 && !Gun_3_Reloading)
 		{
-			// Gun 3 refills 3 s later in Gun_3_ReloadCompleted. The block repeats on every frame
-			// while the gun is empty.
+			// Gun 3 refills 3 s later in Gun_3_ReloadCompleted.
+			Gun_3_Reloading = true;
 			Gun_3_ReloadAnimation.Play("Gun_3_ReloadAnimation");
 			GameObject gameObjectAudio = GameObject.Find("ForSound");
 			ForSound playSound = gameObjectAudio.GetComponent<ForSound>();
@@ -203,9 +207,10 @@ public class runbullet : MonoBehaviour
 		}
 		
 		// Gun_4(machine_gun) Bullet
-		if(PlayerPrefs.GetInt("MyGun") == 4 && Gun_4_Bullet == 0)
+		if(PlayerPrefs.GetInt("MyGun") == 4 && Gun_4_Bullet == 0 && !Gun_4_Reloading)
 		{
 			// Gun 4 follows the same pattern as gun 3, with a 3 s refill.
+			Gun_4_Reloading = true;
 			Gun_4_ReloadAnimation.Play("Gun_4_ReloadAnimation");
 			GameObject gameObjectAudio = GameObject.Find("ForSound");
 			ForSound playSound = gameObjectAudio.GetComponent<ForSound>();
@@ -412,8 +417,8 @@ public class runbullet : MonoBehaviour
 	
 	public void OnPointerDown()
 	{
-		this.Fire = true;
 		if(Time.timeScale == 0) return;
+		this.Fire = true;
 	}
 	
 	public void OnPointerUp()
@@ -448,7 +453,7 @@ public class runbullet : MonoBehaviour
 		Gun_0_FireAnimation["Gun_0_FireAnimation"].speed = 1.5f;
 		Gun_0_FireAnimation.Play("Gun_0_FireAnimation");
 	
-		Quaternion plushRot = Quaternion.Euler(Muzzlepos.transform.rotation.x + 90, Muzzlepos.transform.rotation.y,  Muzzlepos.transform.rotation.z);
+		Quaternion plushRot = Quaternion.Euler(Muzzlepos.transform.eulerAngles.x + 90, Muzzlepos.transform.eulerAngles.y,  Muzzlepos.transform.eulerAngles.z);
 		
 		var newMuzzleFlash = Instantiate(muzzle, Muzzlepos.transform.position, plushRot) as GameObject;
 		// The integer overload of Random.Range excludes its upper bound, so the index is 0 to
@@ -482,7 +487,7 @@ public class runbullet : MonoBehaviour
 	{
 		Gun_1_FireAnimation.Play("Gun_1_FireAnimation");
 		
-		Quaternion plushRot = Quaternion.Euler(Muzzlepos1.transform.rotation.x + 90, Muzzlepos1.transform.rotation.y,  Muzzlepos1.transform.rotation.z);
+		Quaternion plushRot = Quaternion.Euler(Muzzlepos1.transform.eulerAngles.x + 90, Muzzlepos1.transform.eulerAngles.y,  Muzzlepos1.transform.eulerAngles.z);
 		
 		var newMuzzleFlash = Instantiate(muzzle, Muzzlepos1.transform.position, plushRot) as GameObject;
 		int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -522,7 +527,7 @@ public class runbullet : MonoBehaviour
 		}
 		else
 		{
-			Quaternion plushRot = Quaternion.Euler(Muzzlepos2.transform.rotation.x + 90, Muzzlepos2.transform.rotation.y,  Muzzlepos2.transform.rotation.z);
+			Quaternion plushRot = Quaternion.Euler(Muzzlepos2.transform.eulerAngles.x + 90, Muzzlepos2.transform.eulerAngles.y,  Muzzlepos2.transform.eulerAngles.z);
 			
 			var newMuzzleFlash = Instantiate(muzzle, Muzzlepos2.transform.position, plushRot) as GameObject;
 			int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -557,7 +562,7 @@ public class runbullet : MonoBehaviour
 		}
 		else
 		{
-			Quaternion plushRot = Quaternion.Euler(Muzzlepos3.transform.rotation.x + 90, Muzzlepos3.transform.rotation.y,  Muzzlepos3.transform.rotation.z);
+			Quaternion plushRot = Quaternion.Euler(Muzzlepos3.transform.eulerAngles.x + 90, Muzzlepos3.transform.eulerAngles.y,  Muzzlepos3.transform.eulerAngles.z);
 			
 			var newMuzzleFlash = Instantiate(muzzle, Muzzlepos3.transform.position, plushRot) as GameObject;
 			int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -587,7 +592,7 @@ public class runbullet : MonoBehaviour
 		Gun_4_FireAnimation.Play("Gun_4_FireAnimation");
 		
 		
-		Quaternion plushRot = Quaternion.Euler(Muzzlepos4.transform.rotation.x + 90, Muzzlepos4.transform.rotation.y,  Muzzlepos4.transform.rotation.z);
+		Quaternion plushRot = Quaternion.Euler(Muzzlepos4.transform.eulerAngles.x + 90, Muzzlepos4.transform.eulerAngles.y,  Muzzlepos4.transform.eulerAngles.z);
 		
 		var newMuzzleFlash = Instantiate(muzzle, Muzzlepos4.transform.position, plushRot) as GameObject;
 		int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -621,7 +626,7 @@ public class runbullet : MonoBehaviour
 		{
 			// For gun 5 the fire animation is also skipped while zoomed.
 			Gun_5_FireAnimation.Play("Gun_5_FireAnimation");
-			Quaternion plushRot = Quaternion.Euler(Muzzlepos5.transform.rotation.x + 90, Muzzlepos5.transform.rotation.y,  Muzzlepos5.transform.rotation.z);
+			Quaternion plushRot = Quaternion.Euler(Muzzlepos5.transform.eulerAngles.x + 90, Muzzlepos5.transform.eulerAngles.y,  Muzzlepos5.transform.eulerAngles.z);
 			
 			var newMuzzleFlash = Instantiate(muzzle, Muzzlepos5.transform.position, plushRot) as GameObject;
 			int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -651,9 +656,8 @@ public class runbullet : MonoBehaviour
 	IEnumerator Pistol()
 	{
 		yield return new WaitForSeconds(2.0f);
+		Gun_0_Reloading = false;
 			
-		// Overlapping runs started on earlier frames land here too. The zero check stops them from
-		// refilling twice or resetting rounds fired since.
 		if(Gun_0_Bullet == 0)
 		{
 			Gun_0_Bullet = Gun_0_Reload_Bullet;
@@ -664,6 +668,7 @@ public class runbullet : MonoBehaviour
 	IEnumerator Gun_3_ReloadCompleted()
 	{
 		yield return new WaitForSeconds(3.0f);
+		Gun_3_Reloading = false;
 			if(Gun_3_Bullet == 0)
 			{
 				Gun_3_Bullet = Gun_3_Reload_Bullet;
@@ -674,6 +679,7 @@ public class runbullet : MonoBehaviour
 	IEnumerator Gun_4_ReloadCompleted()
 	{
 		yield return new WaitForSeconds(3.0f);
+		Gun_4_Reloading = false;
 			if(Gun_4_Bullet == 0)
 			{
 				Gun_4_Bullet = Gun_4_Reload_Bullet;

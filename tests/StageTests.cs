@@ -133,11 +133,13 @@ public class StageTests
 	{
 		Game.Open("Map_1");
 		runbullet gun = Game.Get<runbullet>();
+		gun.Muzzlepos.rotation = Quaternion.Euler(-20, 60, 0);
 		Game.Click("Run_Bulet");
 		Assert.Equal("4", gun.Bullet.text);
 		Game.Said("sound Gun_1_Shot");
 		Game.Said("draw Scope at (x 0, y 0, 1032 x 600)");
-		Assert.NotNull(GameObject.Find("Muzzle_Flash(Clone)"));
+		// The flash is the muzzle's turn, tipped 90 degrees about x: its up is the muzzle's forward.
+		Assert.True(Vector3.Dot(GameObject.Find("Muzzle_Flash(Clone)").transform.rotation * Vector3.up, gun.Muzzlepos.forward) > 0.999f);
 		GameObject bullet = GameObject.Find("Bullet(Clone)");
 		Assert.True(bullet.transform.position.z > 0.5f);
 		Game.Click("Run_Bulet");
@@ -217,12 +219,17 @@ public class StageTests
 		Assert.InRange(int.Parse(left), 1, 8);
 		Host.Wait(0.3f);
 		Assert.Equal(left, gun.Bullet.text);
-		gun.OnPointerDown();
-		for (int i = 0; i < 50 && gun.Bullet.text != "0"; i++)
-			Host.Frame();
-		gun.OnPointerUp();
+		// Each emptying, the first and one right after the refill, starts one reload of 3 s.
+		for (int round = 0; round < 2; round++)
+		{
+			gun.OnPointerDown();
+			for (int i = 0; i < 50 && gun.Bullet.text != "0"; i++)
+				Host.Frame();
+			gun.OnPointerUp();
+			Refilled(gun.Bullet, 3, "10");
+		}
 		Game.Said("sound Gun_5_Shot");
-		Refilled(gun.Bullet, 3, "10");
+		Assert.Equal(2, Game.Count("sound Gun_5_Reload"));
 	}
 
 	[Fact]

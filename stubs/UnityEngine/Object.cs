@@ -220,6 +220,24 @@ namespace UnityEngine
 			}
 		}
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
+		// In degrees from 0 to 360, read back in the order that Quaternion.Euler turns: z, x, then y.
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				Quaternion q = rotation;
+				double sx = Math.Max(-1, Math.Min(1, 2 * (q.w * q.x - q.y * q.z))), y, z = 0;
+				if (Math.Abs(sx) < 0.99999)
+				{
+					y = Math.Atan2(2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y));
+					z = Math.Atan2(2 * (q.x * q.y + q.w * q.z), 1 - 2 * (q.x * q.x + q.z * q.z));
+				}
+				else
+					y = Math.Atan2(2 * (q.w * q.y - q.x * q.z), 1 - 2 * (q.y * q.y + q.z * q.z));
+				return new Vector3(Degrees(Math.Asin(sx)), Degrees(y), Degrees(z));
+			}
+		}
+		static float Degrees(double radians) { return (float)((radians * 180 / Math.PI + 360) % 360); }
 
 		public void LookAt(Transform target)
 		{
