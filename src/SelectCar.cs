@@ -37,11 +37,11 @@ public class SelectCar : MonoBehaviour {
 	void Update () {
 		if (Input.GetKeyDown (KeyCode.RightArrow))
 		{
-			ShowNext();
+			getRightHit();
 		}
 		if (Input.GetKeyDown (KeyCode.LeftArrow))
 		{
-			ShowPrevious();
+			getLeftHit();
 		}
 	}
 	
