@@ -46,9 +46,9 @@ public class Splash : MonoBehaviour {
 		StartCoroutine("BanerAdd");
 		StartCoroutine("InterstailAdd");
 
-		((Behaviour)Sound_Alert).enabled = false;
-		((Behaviour)Sound_Off_Box_Aero).enabled = false;
-		((Behaviour)Music_off_Box_Aero).enabled = false;
+		Sound_Alert.enabled = false;
+		Sound_Off_Box_Aero.enabled = false;
+		Music_off_Box_Aero.enabled = false;
 
 		soundFunction ();
 
@@ -116,8 +116,8 @@ public class Splash : MonoBehaviour {
 			ForSound Script_BG_Snd = Go_BG_Snd.GetComponent<ForSound>();
 			Script_BG_Snd.SplashBGStop();
 
-			((Behaviour)Music_On_Box_Aero).enabled=false;
-			((Behaviour)Music_off_Box_Aero).enabled=true;
+			Music_On_Box_Aero.enabled=false;
+			Music_off_Box_Aero.enabled=true;
 			
 			PlayerPrefs.SetInt("sound1",1);
 			PlayerPrefs.SetInt("allSound",1);
@@ -129,8 +129,8 @@ public class Splash : MonoBehaviour {
 			ForSound Script_BG_Snd = Go_BG_Snd.GetComponent<ForSound>();
 			Script_BG_Snd.SplashBGPlay();
 
-			((Behaviour)Music_On_Box_Aero).enabled=true;
-			((Behaviour)Music_off_Box_Aero).enabled=false;
+			Music_On_Box_Aero.enabled=true;
+			Music_off_Box_Aero.enabled=false;
 			
 			PlayerPrefs.SetInt("sound1", 0);
 			PlayerPrefs.SetInt("allSound",1);
@@ -151,8 +151,8 @@ public class Splash : MonoBehaviour {
 			ForSound Script_BG_Snd = Go_BG_Snd.GetComponent<ForSound>();
 			Script_BG_Snd.SplashBGPlay();
 
-			((Behaviour)Music_On_Box_Aero).enabled=true;
-			((Behaviour)Music_off_Box_Aero).enabled=false;
+			Music_On_Box_Aero.enabled=true;
+			Music_off_Box_Aero.enabled=false;
 			
 		}
 		else
@@ -161,8 +161,8 @@ public class Splash : MonoBehaviour {
 			ForSound Script_BG_Snd = Go_BG_Snd.GetComponent<ForSound>();
 			Script_BG_Snd.SplashBGStop();
 
-			((Behaviour)Music_On_Box_Aero).enabled=false;
-			((Behaviour)Music_off_Box_Aero).enabled=true;
+			Music_On_Box_Aero.enabled=false;
+			Music_off_Box_Aero.enabled=true;
 			
 			
 		}
@@ -179,8 +179,8 @@ public class Splash : MonoBehaviour {
 		if(Sd==0)
 		{
 			
-			((Behaviour)Sound_On_Box_Aero).enabled=false;
-			((Behaviour)Sound_Off_Box_Aero).enabled=true;
+			Sound_On_Box_Aero.enabled=false;
+			Sound_Off_Box_Aero.enabled=true;
 			
 			PlayerPrefs.SetInt("sound2",1);
 			
@@ -191,8 +191,8 @@ public class Splash : MonoBehaviour {
 		else
 		{
 			
-			((Behaviour)Sound_On_Box_Aero).enabled=true;
-			((Behaviour)Sound_Off_Box_Aero).enabled=false;
+			Sound_On_Box_Aero.enabled=true;
+			Sound_Off_Box_Aero.enabled=false;
 			
 			PlayerPrefs.SetInt("sound2", 0);
 			PlayerPrefs.SetInt("allSound1",1);
@@ -208,14 +208,14 @@ public class Splash : MonoBehaviour {
 		int Snd=PlayerPrefs.GetInt("soundImage1");
 		if(Snd!=1)
 		{
-			((Behaviour)Sound_On_Box_Aero).enabled=true;
-			((Behaviour)Sound_Off_Box_Aero).enabled=false;
+			Sound_On_Box_Aero.enabled=true;
+			Sound_Off_Box_Aero.enabled=false;
 			
 		}
 		else
 		{
-			((Behaviour)Sound_On_Box_Aero).enabled=false;
-			((Behaviour)Sound_Off_Box_Aero).enabled=true;
+			Sound_On_Box_Aero.enabled=false;
+			Sound_Off_Box_Aero.enabled=true;
 			
 		}
 		
@@ -234,12 +234,12 @@ public class Splash : MonoBehaviour {
 	public void Option() {
 		Button_Click_Sound ();
 		Sound_Alert_anmation.Play ();
-		((Behaviour)Sound_Alert).enabled = true;
+		Sound_Alert.enabled = true;
 	}
 	
 	public void Close() {
 		Button_Click_Sound ();
-		((Behaviour)Sound_Alert).enabled = false;
+		Sound_Alert.enabled = false;
 	}
 
 	public void Play() {

@@ -26,8 +26,8 @@ public class Timer : MonoBehaviour {
 		
 		StartCoroutine ("GoTimer");
 
-		((Behaviour)TimeUp_Canvas).enabled = false;
-		((Behaviour)Level_Failed_Canvas).enabled = false;
+		TimeUp_Canvas.enabled = false;
+		Level_Failed_Canvas.enabled = false;
 
 
 
@@ -67,7 +67,7 @@ public class Timer : MonoBehaviour {
 				
 
 				StopCoroutine ("GoTimer");
-				((Behaviour)Level_Failed_Canvas).enabled = true;
+				Level_Failed_Canvas.enabled = true;
 
 			}	
 			

@@ -32,7 +32,7 @@ public class Weapon_Store : MonoBehaviour {
 		ForSound Script_BG_Snd = Go_BG_Snd.GetComponent<ForSound>();
 		Script_BG_Snd.PlayAreaStop ();
 
-		((Behaviour)No_internet_Alert).enabled=false ;
+		No_internet_Alert.enabled=false ;
 
 		
 		// The coin balance is stored under the key "reword"; every purchase reads and writes this
@@ -107,7 +107,7 @@ public class Weapon_Store : MonoBehaviour {
 		else 
 		{	
 
-			((Behaviour)No_internet_Alert).enabled=true ;
+			No_internet_Alert.enabled=true ;
 			
 		}
 		
@@ -133,7 +133,7 @@ public class Weapon_Store : MonoBehaviour {
 	{
 
 		Button_Click_Sound ();
-		((Behaviour)No_internet_Alert).enabled=false ;
+		No_internet_Alert.enabled=false ;
 
 	}
 	public void Pistol_Ammo()

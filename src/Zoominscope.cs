@@ -26,8 +26,8 @@ public class Zoominscope : MonoBehaviour {
 
 	void Start () {
 
-		((Behaviour)Scope_Canvas).enabled=false ;
-		((Behaviour)Small_Scope).enabled=true ;
+		Scope_Canvas.enabled=false ;
+		Small_Scope.enabled=true ;
 	}
 	
 
@@ -44,12 +44,12 @@ public class Zoominscope : MonoBehaviour {
 				// view to about 60 in one step and does not animate.
 				camera.fieldOfView = Mathf .Lerp (60 ,30,Time.deltaTime*0.5f);
 				
-				((Behaviour)Scope_Canvas).enabled=false ;
+				Scope_Canvas.enabled=false ;
 				Gun_2.SetActive(true);
 				
 				ChangeGun_Button.interactable=true;
 
-				((Behaviour)Small_Scope).enabled=true ;
+				Small_Scope.enabled=true ;
 			}
 
 			else 
@@ -61,7 +61,7 @@ public class Zoominscope : MonoBehaviour {
 				// adjustcamera.
 				camera.fieldOfView= Mathf .Lerp (40 ,60,Time.deltaTime*0.5f);
 				
-				((Behaviour)Scope_Canvas).enabled=true;
+				Scope_Canvas.enabled=true;
 				
 				Gun_2.SetActive(false);
 				
@@ -69,7 +69,7 @@ public class Zoominscope : MonoBehaviour {
 				// swapped.
 				ChangeGun_Button.interactable=false;
 
-				((Behaviour)Small_Scope).enabled=false ;
+				Small_Scope.enabled=false ;
 
 			}
 		}
@@ -80,12 +80,12 @@ public class Zoominscope : MonoBehaviour {
 					isZoomed= false;
 					camera.fieldOfView = Mathf .Lerp (60 ,30,Time.deltaTime*0.5f);
 					
-					((Behaviour)Scope_Canvas).enabled=false ;
+					Scope_Canvas.enabled=false ;
 					Gun_3.SetActive(true);
 					
 					ChangeGun_Button.interactable=true;
 					
-					((Behaviour)Small_Scope).enabled=true ;
+					Small_Scope.enabled=true ;
 				}
 				
 				else 
@@ -95,13 +95,13 @@ public class Zoominscope : MonoBehaviour {
 					
 					camera.fieldOfView= Mathf .Lerp (40 ,60,Time.deltaTime*0.5f);
 					
-					((Behaviour)Scope_Canvas).enabled=true;
+					Scope_Canvas.enabled=true;
 					
 					Gun_3.SetActive(false);
 					
 					ChangeGun_Button.interactable=false;
 					
-					((Behaviour)Small_Scope).enabled=false ;
+					Small_Scope.enabled=false ;
 					
 				}
 
@@ -115,12 +115,12 @@ public class Zoominscope : MonoBehaviour {
 				isZoomed= false;
 				camera.fieldOfView = Mathf .Lerp (60 ,30,Time.deltaTime*0.5f);
 				
-				((Behaviour)Scope_Canvas).enabled=false ;
+				Scope_Canvas.enabled=false ;
 				Gun_5.SetActive(true);
 				
 				ChangeGun_Button.interactable=true;
 				
-				((Behaviour)Small_Scope).enabled=true ;
+				Small_Scope.enabled=true ;
 			}
 			
 			else 
@@ -130,13 +130,13 @@ public class Zoominscope : MonoBehaviour {
 				
 				camera.fieldOfView= Mathf .Lerp (40 ,60,Time.deltaTime*0.5f);
 				
-				((Behaviour)Scope_Canvas).enabled=true;
+				Scope_Canvas.enabled=true;
 				
 				Gun_5.SetActive(false);
 				
 				ChangeGun_Button.interactable=false;
 				
-				((Behaviour)Small_Scope).enabled=false ;
+				Small_Scope.enabled=false ;
 				
 			}
 			
