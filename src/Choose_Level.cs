@@ -71,9 +71,9 @@ public class Choose_Level : MonoBehaviour {
     /// </summary>
     void setLockTexture()
     {
-        int m = PlayerPrefs.GetInt("UnLock");
+        int unLock = PlayerPrefs.GetInt("UnLock");
         // With UnLock at 0 the loop runs no times.
-        for (int i = 0; i < m; i++)
+        for (int i = 0; i < unLock; i++)
         {
             locks[i].enabled = false;
 
@@ -193,10 +193,9 @@ public class Choose_Level : MonoBehaviour {
     public void Level_2()
     {
         Button_Click_Sound();
-        // Despite its name, this local holds the unlocked level count, not coins.
-        int coin = PlayerPrefs.GetInt("UnLock");
+        int unLock = PlayerPrefs.GetInt("UnLock");
         // Example: UnLock 3 opens levels 1 to 3; tapping level 4 does nothing.
-        if (coin >= 2)
+        if (unLock >= 2)
         {
             PlayerPrefs.SetInt("Level", 2);
             PlayerPrefs.SetInt("Time", 240);
@@ -210,8 +209,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_3()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 3)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 3)
         {
             PlayerPrefs.SetInt("Level", 3);
             PlayerPrefs.SetInt("Time", 240);
@@ -225,8 +224,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_4()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 4)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 4)
         {
             PlayerPrefs.SetInt("Level", 4);
             PlayerPrefs.SetInt("Time", 240);
@@ -240,8 +239,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_5()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 5)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 5)
         {
             PlayerPrefs.SetInt("Level", 5);
             PlayerPrefs.SetInt("Time", 240);
@@ -255,8 +254,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_6()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 6)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 6)
         {
             PlayerPrefs.SetInt("Level", 6);
             PlayerPrefs.SetInt("Time", 240);
@@ -270,8 +269,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_7()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 7)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 7)
         {
             PlayerPrefs.SetInt("Level", 7);
             PlayerPrefs.SetInt("Time", 240);
@@ -285,8 +284,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_8()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 8)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 8)
         {
             PlayerPrefs.SetInt("Level", 8);
             PlayerPrefs.SetInt("Time", 240);
@@ -300,8 +299,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_9()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 9)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 9)
         {
             PlayerPrefs.SetInt("Level", 9);
             PlayerPrefs.SetInt("Time", 240);
@@ -316,8 +315,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_10()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 10)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 10)
         {
             PlayerPrefs.SetInt("Level", 10);
             PlayerPrefs.SetInt("Time", 240);
@@ -331,8 +330,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_11()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 11)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 11)
         {
             PlayerPrefs.SetInt("Level", 11);
             PlayerPrefs.SetInt("Time", 240);
@@ -346,8 +345,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_12()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 12)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 12)
         {
             PlayerPrefs.SetInt("Level", 12);
             PlayerPrefs.SetInt("Time", 240);
@@ -361,8 +360,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_13()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 13)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 13)
         {
             PlayerPrefs.SetInt("Level", 13);
             PlayerPrefs.SetInt("Time", 240);
@@ -376,8 +375,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_14()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 14)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 14)
         {
             PlayerPrefs.SetInt("Level", 14);
             PlayerPrefs.SetInt("Time", 240);
@@ -391,8 +390,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_15()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 15)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 15)
         {
             PlayerPrefs.SetInt("Level", 15);
             PlayerPrefs.SetInt("Time", 240);
@@ -406,8 +405,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_16()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 16)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 16)
         {
             PlayerPrefs.SetInt("Level", 16);
             PlayerPrefs.SetInt("Time", 240);
@@ -421,8 +420,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_17()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 17)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 17)
         {
             PlayerPrefs.SetInt("Level", 17);
             PlayerPrefs.SetInt("Time", 240);
@@ -436,8 +435,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_18()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 18)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 18)
         {
             PlayerPrefs.SetInt("Level", 18);
             PlayerPrefs.SetInt("Time", 240);
@@ -451,8 +450,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_19()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 19)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 19)
         {
             PlayerPrefs.SetInt("Level", 19);
             PlayerPrefs.SetInt("Time", 240);
@@ -466,8 +465,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_20()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 20)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 20)
         {
             PlayerPrefs.SetInt("Level", 20);
             PlayerPrefs.SetInt("Time", 240);
@@ -481,8 +480,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_21()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 21)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 21)
         {
             PlayerPrefs.SetInt("Level", 21);
             PlayerPrefs.SetInt("Time", 240);
@@ -496,8 +495,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_22()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 22)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 22)
         {
             PlayerPrefs.SetInt("Level", 22);
             PlayerPrefs.SetInt("Time", 240);
@@ -511,8 +510,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_23()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 23)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 23)
         {
             PlayerPrefs.SetInt("Level", 23);
             PlayerPrefs.SetInt("Time", 240);
@@ -526,8 +525,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_24()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 24)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 24)
         {
             PlayerPrefs.SetInt("Level", 24);
             PlayerPrefs.SetInt("Time", 240);
@@ -541,8 +540,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_25()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 25)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 25)
         {
             PlayerPrefs.SetInt("Level", 25);
             PlayerPrefs.SetInt("Time", 240);
@@ -556,8 +555,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_26()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 26)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 26)
         {
             PlayerPrefs.SetInt("Level", 26);
             PlayerPrefs.SetInt("Time", 240);
@@ -571,8 +570,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_27()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 27)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 27)
         {
             PlayerPrefs.SetInt("Level", 27);
             PlayerPrefs.SetInt("Time", 240);
@@ -586,8 +585,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_28()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 28)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 28)
         {
             PlayerPrefs.SetInt("Level", 28);
             PlayerPrefs.SetInt("Time", 240);
@@ -601,8 +600,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_29()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 29)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 29)
         {
             PlayerPrefs.SetInt("Level", 29);
             PlayerPrefs.SetInt("Time", 240);
@@ -616,8 +615,8 @@ public class Choose_Level : MonoBehaviour {
     public void Level_30()
     {
         Button_Click_Sound();
-        int coin = PlayerPrefs.GetInt("UnLock");
-        if (coin >= 30)
+        int unLock = PlayerPrefs.GetInt("UnLock");
+        if (unLock >= 30)
         {
             PlayerPrefs.SetInt("Level", 30);
             PlayerPrefs.SetInt("Time", 240);
