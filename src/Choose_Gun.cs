@@ -418,15 +418,15 @@ public class Choose_Gun : MonoBehaviour {
                 Coin.text = coin.ToString();
 
 
-                float HelthRate = PlayerPrefs.GetFloat("power");
-                HelthRate = HelthRate + value;
-                PlayerPrefs.SetFloat("power", HelthRate);
+                float PowerRate = PlayerPrefs.GetFloat("power");
+                PowerRate = PowerRate + value;
+                PlayerPrefs.SetFloat("power", PowerRate);
 
 
 
                 if (Power.size < 1)
                 {
-                    Power.size = HelthRate;
+                    Power.size = PowerRate;
                 }
                 else
                 {
@@ -453,15 +453,15 @@ public class Choose_Gun : MonoBehaviour {
                 Coin.text = coin.ToString();
 
 
-                float HelthRate = PlayerPrefs.GetFloat("capacity");
-                HelthRate = HelthRate + value;
-                PlayerPrefs.SetFloat("capacity", HelthRate);
+                float CapacityRate = PlayerPrefs.GetFloat("capacity");
+                CapacityRate = CapacityRate + value;
+                PlayerPrefs.SetFloat("capacity", CapacityRate);
 
 
 
                 if (Capacity.size < 1)
                 {
-                    Capacity.size = HelthRate;
+                    Capacity.size = CapacityRate;
                 }
                 else
                 {
@@ -487,15 +487,15 @@ public class Choose_Gun : MonoBehaviour {
                 Coin.text = coin.ToString();
 
 
-                float HelthRate = PlayerPrefs.GetFloat("zoom");
-                HelthRate = HelthRate + value;
-                PlayerPrefs.SetFloat("zoom", HelthRate);
+                float ZoomRate = PlayerPrefs.GetFloat("zoom");
+                ZoomRate = ZoomRate + value;
+                PlayerPrefs.SetFloat("zoom", ZoomRate);
 
 
 
                 if (Zoom.size < 1)
                 {
-                    Zoom.size = HelthRate;
+                    Zoom.size = ZoomRate;
                 }
                 else
                 {
