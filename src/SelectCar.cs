@@ -56,11 +56,10 @@ public class SelectCar : MonoBehaviour {
 		PlayerPrefs.SetInt("MyGun", _currentID);		// _currentID번호를 등록시켜줌.
 		
 		// 화면수 만큼 무기를 다르게 보이게 함...
-		int Choice_Car = 0;
-		Choice_Car = PlayerPrefs.GetInt("MyGun");
+		int Choice_Gun = PlayerPrefs.GetInt("MyGun");
 		// Weapons 2 and 5 show the zoom controls. Weapons 1 to 5 show the lock unless their
 		// "GunUnLockN" key is nonzero. Weapon 0 and any index above 5 never show the lock.
-		if (Choice_Car == 0)	// 무기 일때,
+		if (Choice_Gun == 0)	// 무기 일때,
 		{
 			ZoomButton.SetActive(false);
 			Zoom.SetActive(false);
@@ -68,7 +67,7 @@ public class SelectCar : MonoBehaviour {
 			// 자물쇠 캔버스 끔
 			GunLock_Canvas.enabled = false;
 		}
-		else if (Choice_Car == 1)	// 무기 일때,
+		else if (Choice_Gun == 1)	// 무기 일때,
 		{
 			ZoomButton.SetActive(false);
 			Zoom.SetActive(false);
@@ -83,7 +82,7 @@ public class SelectCar : MonoBehaviour {
 				GunLock_Canvas.enabled = false;
 			}
 		}
-		else if (Choice_Car == 2)	// 무기 일때,
+		else if (Choice_Gun == 2)	// 무기 일때,
 		{
 			ZoomButton.SetActive(true);
 			Zoom.SetActive(true);
@@ -98,7 +97,7 @@ public class SelectCar : MonoBehaviour {
 				GunLock_Canvas.enabled = false;
 			}
 		}
-		else if (Choice_Car == 3)	// 무기 일때,
+		else if (Choice_Gun == 3)	// 무기 일때,
 		{
 			ZoomButton.SetActive(false);
 			Zoom.SetActive(false);
@@ -113,7 +112,7 @@ public class SelectCar : MonoBehaviour {
 				GunLock_Canvas.enabled = false;
 			}
 		}
-		else if (Choice_Car == 4)	// 무기 일때,
+		else if (Choice_Gun == 4)	// 무기 일때,
 		{
 			ZoomButton.SetActive(false);
 			Zoom.SetActive(false);
@@ -128,7 +127,7 @@ public class SelectCar : MonoBehaviour {
 				GunLock_Canvas.enabled = false;
 			}
 		}
-		else if (Choice_Car == 5)	// 무기 일때,
+		else if (Choice_Gun == 5)	// 무기 일때,
 		{
 			ZoomButton.SetActive(true);
 			Zoom.SetActive(true);
@@ -161,9 +160,8 @@ public class SelectCar : MonoBehaviour {
 
 		
 		// 화면수 만큼 무기를 다르게 보이게 함...
-		int Choice_Car = 0;
-		Choice_Car = PlayerPrefs.GetInt("MyGun");
-		if (Choice_Car == 0)	// 무기 일때,
+		int Choice_Gun = PlayerPrefs.GetInt("MyGun");
+		if (Choice_Gun == 0)	// 무기 일때,
 		{
 			ZoomButton.SetActive(false);
 			Zoom.SetActive(false);
@@ -171,7 +169,7 @@ public class SelectCar : MonoBehaviour {
 			// 자물쇠 캔버스 끔
 			GunLock_Canvas.enabled = false;
 		}
-		else if (Choice_Car == 1)	// 무기 일때,
+		else if (Choice_Gun == 1)	// 무기 일때,
 		{
 			ZoomButton.SetActive(false);
 			Zoom.SetActive(false);
@@ -186,7 +184,7 @@ public class SelectCar : MonoBehaviour {
 				GunLock_Canvas.enabled = false;
 			}
 		}
-		else if (Choice_Car == 2)	// 무기 일때,
+		else if (Choice_Gun == 2)	// 무기 일때,
 		{
 			ZoomButton.SetActive(true);
 			Zoom.SetActive(true);
@@ -201,7 +199,7 @@ public class SelectCar : MonoBehaviour {
 				GunLock_Canvas.enabled = false;
 			}
 		}
-		else if (Choice_Car == 3)	// 무기 일때,
+		else if (Choice_Gun == 3)	// 무기 일때,
 		{
 			ZoomButton.SetActive(false);
 			Zoom.SetActive(false);
@@ -216,7 +214,7 @@ public class SelectCar : MonoBehaviour {
 				GunLock_Canvas.enabled = false;
 			}
 		}
-		else if (Choice_Car == 4)	// 무기 일때,
+		else if (Choice_Gun == 4)	// 무기 일때,
 		{
 			ZoomButton.SetActive(false);
 			Zoom.SetActive(false);
@@ -231,7 +229,7 @@ public class SelectCar : MonoBehaviour {
 				GunLock_Canvas.enabled = false;
 			}
 		}
-		else if (Choice_Car == 5)	// 무기 일때,
+		else if (Choice_Gun == 5)	// 무기 일때,
 		{
 			ZoomButton.SetActive(true);
 			Zoom.SetActive(true);
