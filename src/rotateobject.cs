@@ -63,8 +63,6 @@ public class rotateobject : MonoBehaviour {
 				{
 					turned = true;
 					
-					Touch t = Input.GetTouch(0);
-					
 					Vector2 deltaPosition = Input.GetTouch(0).deltaPosition;
 
 						// A field of view of exactly 30 or 15 counts as zoomed and slows the turn;
@@ -92,11 +90,6 @@ public class rotateobject : MonoBehaviour {
 					                 ,deltaPosition.x * (speed)
 					                 , 0);
 						
-						
-						float x =transform.rotation.z;
-						
-						if(x>=0)
-						x=0;
 											
 						
 		}
@@ -111,8 +104,6 @@ public class rotateobject : MonoBehaviour {
 			{
 				if(Input.GetTouch(1).phase ==TouchPhase.Moved &&  !myRect.Contains(e1)&&! myRect1.Contains(e1))
 				{
-					Touch t = Input.GetTouch(1);
-					
 					Vector2 deltaPosition = Input.GetTouch(1).deltaPosition;
 
 					if(maincamera.fieldOfView==30 ||maincamera .fieldOfView==15)
@@ -138,11 +129,6 @@ public class rotateobject : MonoBehaviour {
 					                 ,deltaPosition.x * (speed)
 					                 , 0);
 
-					
-					float x =transform.rotation.z;
-					
-					if(x>=0)
-						x=0;
 					
 					
 				}
