@@ -24,7 +24,7 @@ public class rotateobject : MonoBehaviour {
 
 	private Rect myRect,myRect1;
 
-	private Vector2 e,e1;
+	private Vector2 touchPos,touchPos1;
 	
 	void OnGUI () 
 	{
@@ -38,9 +38,9 @@ public class rotateobject : MonoBehaviour {
 		 // Where the first and second finger touch, in GUI coordinates (y measured from the top) as
 		 // the zones below are; a touch's position counts y from the bottom.
 		 if(Input.touchCount>0)
-		 	e = new Vector2(Input.GetTouch(0).position.x, Screen.height - Input.GetTouch(0).position.y);
+		 	touchPos = new Vector2(Input.GetTouch(0).position.x, Screen.height - Input.GetTouch(0).position.y);
 		 if(Input.touchCount>1)
-		 	e1 = new Vector2(Input.GetTouch(1).position.x, Screen.height - Input.GetTouch(1).position.y);
+		 	touchPos1 = new Vector2(Input.GetTouch(1).position.x, Screen.height - Input.GetTouch(1).position.y);
 
 	
 			// Bottom-left zone: one seventh of the screen wide and one quarter high.
@@ -59,7 +59,7 @@ public class rotateobject : MonoBehaviour {
 		if(Input.touchCount>0)
 		 	{
 				if(Input.GetTouch(0).phase ==TouchPhase.Moved 
-				   &&  !myRect.Contains(e)&&! myRect1.Contains(e))
+				   &&  !myRect.Contains(touchPos)&&! myRect1.Contains(touchPos))
 				{
 					turned = true;
 					
@@ -102,7 +102,7 @@ public class rotateobject : MonoBehaviour {
 		{
 			if(Input.GetTouch(0).phase ==TouchPhase.Stationary ||Input.GetTouch(0).phase ==TouchPhase.Moved )
 			{
-				if(Input.GetTouch(1).phase ==TouchPhase.Moved &&  !myRect.Contains(e1)&&! myRect1.Contains(e1))
+				if(Input.GetTouch(1).phase ==TouchPhase.Moved &&  !myRect.Contains(touchPos1)&&! myRect1.Contains(touchPos1))
 				{
 					Vector2 deltaPosition = Input.GetTouch(1).deltaPosition;
 
