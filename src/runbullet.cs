@@ -517,8 +517,8 @@ public class runbullet : MonoBehaviour
 	IEnumerator goRealBulet2()
 	{
 		Gun_2_FireAnimation.Play("Gun_2_FireAnimation");
-		GameObject gameObject = GameObject.Find("Main Camera");
-		Zoominscope myZoominscope = gameObject.GetComponent<Zoominscope>();
+		GameObject mainCamera = GameObject.Find("Main Camera");
+		Zoominscope myZoominscope = mainCamera.GetComponent<Zoominscope>();
 		// Requires a "Main Camera" object carrying Zoominscope. While zoomed, no muzzle flash is
 		// spawned, but the projectile still fires.
 		if(myZoominscope.isZoomed)
@@ -554,8 +554,8 @@ public class runbullet : MonoBehaviour
 	{
 		Gun_3_FireAnimation.Play("Gun_3_FireAnimation");
 		
-		GameObject gameObject = GameObject.Find("Main Camera");
-		Zoominscope myZoominscope = gameObject.GetComponent<Zoominscope>();
+		GameObject mainCamera = GameObject.Find("Main Camera");
+		Zoominscope myZoominscope = mainCamera.GetComponent<Zoominscope>();
 		if(myZoominscope.isZoomed)
 		{
 			
@@ -616,8 +616,8 @@ public class runbullet : MonoBehaviour
 	
 	IEnumerator goRealBulet5()
 	{
-		GameObject gameObject = GameObject.Find("Main Camera");
-		Zoominscope myZoominscope = gameObject.GetComponent<Zoominscope>();
+		GameObject mainCamera = GameObject.Find("Main Camera");
+		Zoominscope myZoominscope = mainCamera.GetComponent<Zoominscope>();
 		if(myZoominscope.isZoomed)
 		{
 			
