@@ -5,13 +5,13 @@ public class planerun : MonoBehaviour {
 	/// Static, so bullet hits on every plane add to one shared count; Start sets it back to zero.
 	/// </summary>
 	static public int planekill;
-	Vector3 abc;
+	Vector3 startPosition;
 
 	// Use this for initialization
 	void Start () {
 		planekill = 0;
 		transform.rotation = Quaternion.Euler(0, 0, 0);
-		abc = transform.position;
+		startPosition = transform.position;
 	
 	}
 	
@@ -21,8 +21,8 @@ public class planerun : MonoBehaviour {
 		// Past z 50 the plane returns to its starting y and z with a new random x in -10.8 to
 		// -3.7.
 		if(transform.position.z > 50){
-			abc.x = Random.Range(-10.8f,-3.7f);
-			transform.position = abc;
+			startPosition.x = Random.Range(-10.8f,-3.7f);
+			transform.position = startPosition;
 		}
 
 	}
