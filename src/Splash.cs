@@ -80,8 +80,8 @@ public class Splash : MonoBehaviour {
 		
 		// allSound is set to 1 by either branch of musicOnOff, so after the first run the saved
 		// states are always reapplied.
-		int sound1 = PlayerPrefs.GetInt ("allSound");
-		if (sound1 == 1) {
+		int allSound = PlayerPrefs.GetInt ("allSound");
+		if (allSound == 1) {
 			musicOnOff2 ();
 		}
 		
@@ -95,7 +95,7 @@ public class Splash : MonoBehaviour {
 			PlayerPrefs.SetInt ("sound2", 0);
 			PlayerPrefs.SetInt("soundImage1",0);
 		}
-		if (sound1 == 1) {
+		if (allSound == 1) {
 			soundOnOff2 ();
 		}
 		
