@@ -150,12 +150,12 @@ public class Zoominscope : MonoBehaviour {
 	/// <summary>
 	/// Applies a field of view straight from the caller, and only while zoomed.
 	/// </summary>
-	public void adjustcamera(float newspeed)
+	public void adjustcamera(float fieldOfView)
 		
 	{
 		if(isZoomed)
 		{
-			camera.fieldOfView=newspeed;
+			camera.fieldOfView=fieldOfView;
 		}
 		
 		
