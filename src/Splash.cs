@@ -249,9 +249,9 @@ public class Splash : MonoBehaviour {
 	}
 
 	public void Button_Click_Sound() {
-		GameObject Aero_Button_Sound = GameObject.Find("ForSound");
-		ForSound Script_Aero_Button_Sound = Aero_Button_Sound.GetComponent<ForSound>();
-		Script_Aero_Button_Sound.ButtonClick ();
+		GameObject Go = GameObject.Find("ForSound");
+		ForSound Script = Go.GetComponent<ForSound>();
+		Script.ButtonClick ();
 	}
 
 	/// <summary>
