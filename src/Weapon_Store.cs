@@ -153,10 +153,10 @@ public class Weapon_Store : MonoBehaviour {
 			PlayerPrefs.SetInt ("reword", coins);
 			Coin.text=coins.ToString ();
 			
-			int h = PlayerPrefs.GetInt ("Pistol");
-			h=h+10;
-			PlayerPrefs.SetInt ("Pistol",h);
-			PistolAmmo.text= h.ToString ();
+			int count = PlayerPrefs.GetInt ("Pistol");
+			count=count+10;
+			PlayerPrefs.SetInt ("Pistol",count);
+			PistolAmmo.text= count.ToString ();
 		}
 		
 		
@@ -177,10 +177,10 @@ public class Weapon_Store : MonoBehaviour {
 			PlayerPrefs.SetInt ("reword", coins);
 			Coin.text=coins.ToString ();
 			
-			int h = PlayerPrefs.GetInt ("Rifle");
-			h=h+30;
-			PlayerPrefs.SetInt ("Rifle",h);
-			RifleAmmo.text= h.ToString ();
+			int count = PlayerPrefs.GetInt ("Rifle");
+			count=count+30;
+			PlayerPrefs.SetInt ("Rifle",count);
+			RifleAmmo.text= count.ToString ();
 		}
 		
 		
@@ -208,19 +208,19 @@ public class Weapon_Store : MonoBehaviour {
 				PlayerPrefs.SetInt ("reword", coins);
 				Coin.text=coins.ToString ();
 				
-				int h = PlayerPrefs.GetInt ("Medical");
-				h=h+1;
-				PlayerPrefs.SetInt ("Medical",h);
-				MedicalKit.text= h.ToString ();
+				int count = PlayerPrefs.GetInt ("Medical");
+				count=count+1;
+				PlayerPrefs.SetInt ("Medical",count);
+				MedicalKit.text= count.ToString ();
 
-				float ss = PlayerPrefs.GetFloat("Energy");
+				float energy = PlayerPrefs.GetFloat("Energy");
 				// Example: energy 0.8 plus 0.2 saves 1.0; the stored value is not capped, so it
 				// can go above 1.
-				ss=ss+Value;
-				PlayerPrefs.SetFloat("Energy",ss);
+				energy=energy+Value;
+				PlayerPrefs.SetFloat("Energy",energy);
 				if(EnergyBar.size < 1)
 				{
-					EnergyBar.size =ss;
+					EnergyBar.size =energy;
 				}
 				else
 					return;
@@ -250,10 +250,10 @@ public class Weapon_Store : MonoBehaviour {
 			PlayerPrefs.SetInt ("reword", coins);
 			Coin.text=coins.ToString ();
 			
-			int h = PlayerPrefs.GetInt ("SortGun");
-			h=h+30;
-			PlayerPrefs.SetInt ("SortGun",h);
-			SortGunAmmo.text= h.ToString ();
+			int count = PlayerPrefs.GetInt ("SortGun");
+			count=count+30;
+			PlayerPrefs.SetInt ("SortGun",count);
+			SortGunAmmo.text= count.ToString ();
 		}
 		
 		
@@ -277,10 +277,10 @@ public class Weapon_Store : MonoBehaviour {
 			PlayerPrefs.SetInt ("reword", coins);
 			Coin.text=coins.ToString ();
 			
-			int h = PlayerPrefs.GetInt ("MachineGun");
-			h=h+50;
-			PlayerPrefs.SetInt ("MachineGun",h);
-			MachineAmmo.text= h.ToString ();
+			int count = PlayerPrefs.GetInt ("MachineGun");
+			count=count+50;
+			PlayerPrefs.SetInt ("MachineGun",count);
+			MachineAmmo.text= count.ToString ();
 		}
 		
 		
