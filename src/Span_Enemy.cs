@@ -30,7 +30,7 @@ public class Span_Enemy : MonoBehaviour {
 	}
 	
 
-	void Upddate () 
+	void Update () 
 	{
 	
 	}
