@@ -100,7 +100,7 @@ public class Span_Enemy : MonoBehaviour {
 	/// </summary>
 	public void Span_Enemy_5()
 	{
-		for(int Vs1=0;Vs1 < Genret_Terrorist_1; Vs1++)
+		for(int i=0;i < Genret_Terrorist_1; i++)
 		{
 			// Random.Range accepts the bounds in either order, so (10, -10) still gives a value
 			// between -10 and 10.
@@ -110,7 +110,7 @@ public class Span_Enemy : MonoBehaviour {
 
 		}
 
-		for(int Vs2=0;Vs2 < Genret_Terrorist_2; Vs2++)
+		for(int i=0;i < Genret_Terrorist_2; i++)
 		{
 			float xPos2 = Random.Range(10f, -10f);
 			float zPos2 = Random.Range(7f, -25f);
@@ -118,7 +118,7 @@ public class Span_Enemy : MonoBehaviour {
 
 		}
 
-		for(int Vs3=0;Vs3 < Genret_Terrorist_3; Vs3++)
+		for(int i=0;i < Genret_Terrorist_3; i++)
 		{
 			float xPos3 = Random.Range(10f, -10f);
 			float zPos3 = Random.Range(7f, -25f);
@@ -126,7 +126,7 @@ public class Span_Enemy : MonoBehaviour {
 
 		}
 
-		for(int Vs4=0;Vs4 < Genret_Terrorist_4; Vs4++)
+		for(int i=0;i < Genret_Terrorist_4; i++)
 		{
 			float xPos4 = Random.Range(10f, -10f);
 			float zPos4 = Random.Range(7f, -25f);
