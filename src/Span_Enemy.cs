@@ -30,7 +30,7 @@ public class Span_Enemy : MonoBehaviour {
 	}
 	
 
-	void Update () 
+	void Upddate () 
 	{
 	
 	}
